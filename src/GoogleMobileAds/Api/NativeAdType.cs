@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Class Native ad type.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// Class Custom template.
+        /// </summary>
+        CustomTemplate
+    }
+}
