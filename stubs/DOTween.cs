@@ -51,7 +51,8 @@ namespace DG.Tweening
             if (!target)
                 return ended = true;
             elapsed += realTime ? real : scaled;
-            float k = duration > 0 ? Math.Min(1f, elapsed / duration) : 1f;
+            // Frame times are summed in floats, so a hair short of the duration counts as the end.
+            float k = duration > 0 && elapsed / duration < 0.9999f ? elapsed / duration : 1f;
             apply(k);
             if (k < 1f)
                 return false;
