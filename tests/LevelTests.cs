@@ -265,6 +265,7 @@ public class LevelTests : GameTest
         Engine.Touch(fork.GetComponent<Collider>(), cement);
         Assert.Equal((null, false), (cement.transform.parent, Complete));
         Hold(KeyCode.L, 0.02f);
+        Assert.Null(stone.transform.parent);
         Engine.Touch(fork.GetComponent<Collider>(), cement);
         Assert.True(Complete);
     }
