@@ -15,7 +15,6 @@ namespace UnityEngine
         /// <summary>Scene name -> builder that creates what that scene file would hold.</summary>
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 
-        public const float FrameTime = 0.02f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Func<float, float, bool>> tickers = new List<Func<float, float, bool>>();
@@ -25,6 +24,7 @@ namespace UnityEngine
         static readonly List<Timer> invokes = new List<Timer>(), destroys = new List<Timer>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        const float FrameTime = 0.02f;
         static int frame;
         static double now;
 
