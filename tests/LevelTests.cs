@@ -231,8 +231,8 @@ public class LevelTests : GameTest
         ForkLifter fork = Fork();
         Collider bomb = Load("Bomb");
         Engine.Step();
-        Assert.Equal(Hold(KeyCode.U, 0.5f), Hold(KeyCode.U, 0.5f));
-        Assert.Equal(Hold(KeyCode.I, 0.5f), Hold(KeyCode.I, 0.5f));
+        Assert.Equal(30f, Hold(KeyCode.U, 1f));
+        Assert.Equal(10f, Hold(KeyCode.I, 0.02f));
         Engine.Touch(fork.GetComponent<Collider>(), bomb);
         Assert.Equal((fork.transform, true), (bomb.transform.parent, bomb.GetComponent<Rigidbody>().isKinematic));
         Hold(KeyCode.L, 0.02f);
@@ -240,17 +240,17 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TheForkStopsOneStepPastEachLimitAndPicksAgainAtTheBottom()
+    public void TheForkStopsOneStepPastTheBottomAndPicksAgainThere()
     {
         Play(2);
         ForkLifter fork = Fork();
         Collider bomb = Load("Bomb");
         Engine.Step();
-        Assert.Equal(30f, Hold(KeyCode.U, 1f));
         Engine.Touch(fork.GetComponent<Collider>(), bomb);
         Hold(KeyCode.L, 0.02f);
         Assert.Equal(-30f, Hold(KeyCode.I, 1f));
         Assert.Equal(fork.transform, bomb.transform.parent);
+        Assert.Equal(-10f, Hold(KeyCode.U, 0.02f));
     }
 
     [Fact]
