@@ -57,6 +57,7 @@ public class BombBlast : MonoBehaviour {
 						// disabled on the line before.
 						FindObjectOfType<FreeLookCam>().SetTarget(newTarget.transform);
 						StartCoroutine(WaitForComplete());
+						enabled = false;
 	}
 	IEnumerator WaitForComplete()
 	{
@@ -66,7 +67,7 @@ public class BombBlast : MonoBehaviour {
 						FindObjectOfType<GameManager>().LevelComplete();
 	}
 	/// <summary>
-	/// Bombing runs every physics step while B is held; LevelComplete acts on the first call only.
+	/// Bombing runs once, on the first physics step that B is held, and then turns this script off.
 	/// </summary>
 	void FixedUpdate()
 	{

@@ -291,11 +291,11 @@ public class LevelTests : GameTest
         Engine.Run(1);
         Assert.Equal(new Vector3(0, 0, 50), bomb.transform.position);
         CF2Input.SetKey(KeyCode.B, true);
-        Engine.Step();
+        Engine.Run(0.2f);
         CF2Input.SetKey(KeyCode.B, false);
         Assert.Equal((false, true, bomb.bombSound), (bomb.GetComponent<MeshRenderer>().enabled, bomb.particle.activeSelf, bomb._audioSource.LastPlayed));
         Assert.Equal((false, bomb.newTarget.transform), (bomb.vehicle.activeSelf, Object.FindObjectOfType<FreeLookCam>().Target));
-        Engine.Run(0.9f);
+        Engine.Run(0.7f);
         Assert.False(Complete);
         Engine.Run(0.2f);
         Assert.Equal((Vector3.zero, true), (bomb.pile.transform.localScale, Complete));
