@@ -123,16 +123,15 @@ public class ForkLifter : MonoBehaviour {
 			{
 				case 1:
 								currValue += 10f;
-								transform.DOLocalMoveY(currValue,0.1f,false);
 								if (currValue > maxUp)
 								{
 												currValue = maxUp;
 								}
+								transform.DOLocalMoveY(currValue,0.1f,false);
 
 								break;
 				case -1:
 								currValue -= 10f;
-								transform.DOLocalMoveY(currValue,0.1f,false);
 								if (currValue < minDown)
 								{
 												currValue = minDown;
@@ -142,6 +141,7 @@ public class ForkLifter : MonoBehaviour {
 												// object again.
 												Pick();
 								}
+								transform.DOLocalMoveY(currValue,0.1f,false);
 
 								break;
 			}

@@ -231,7 +231,7 @@ public class LevelTests : GameTest
         ForkLifter fork = Fork();
         Collider bomb = Load("Bomb");
         Engine.Step();
-        Assert.Equal(30f, Hold(KeyCode.U, 1f));
+        Assert.Equal(20f, Hold(KeyCode.U, 1f));
         Assert.Equal(10f, Hold(KeyCode.I, 0.02f));
         Engine.Touch(fork.GetComponent<Collider>(), bomb);
         Assert.Equal((fork.transform, true), (bomb.transform.parent, bomb.GetComponent<Rigidbody>().isKinematic));
@@ -240,7 +240,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TheForkStopsOneStepPastTheBottomAndPicksAgainThere()
+    public void TheForkStopsAtTheBottomAndPicksAgainThere()
     {
         Play(2);
         ForkLifter fork = Fork();
@@ -248,7 +248,7 @@ public class LevelTests : GameTest
         Engine.Step();
         Engine.Touch(fork.GetComponent<Collider>(), bomb);
         Hold(KeyCode.L, 0.02f);
-        Assert.Equal(-30f, Hold(KeyCode.I, 1f));
+        Assert.Equal(-20f, Hold(KeyCode.I, 1f));
         Assert.Equal(fork.transform, bomb.transform.parent);
         Assert.Equal(-10f, Hold(KeyCode.U, 0.02f));
     }
