@@ -3,12 +3,13 @@ using System.Collections;
 
 public class gameOver : MonoBehaviour {
     public GameObject waterParticles;
+    bool splashed;
 
     void OnTriggerEnter(Collider other)
     {
-        // After the box becomes a trigger below, later touches by the vehicle end the game here
-        // straight away.
-        if (other.gameObject.tag == "vehicleBody" || other.gameObject.tag == "MainPlayer")
+        // A box that is a trigger from the start ends the game here straight away; once a splash
+        // has made it one, WaitForEnd ends the game instead.
+        if (!splashed && (other.gameObject.tag == "vehicleBody" || other.gameObject.tag == "MainPlayer"))
         {
             FindObjectOfType<GameManager>().GameOver();
         }
@@ -22,8 +23,9 @@ public class gameOver : MonoBehaviour {
             ContactPoint contact = other.contacts[0];
 
             GameObject temp = Instantiate(waterParticles, contact.point, Quaternion.identity) as GameObject;
-            // Making the box a trigger lets the vehicle pass through and sends later touches to
-            // OnTriggerEnter.
+            // Making the box a trigger lets the vehicle pass through; later touches are left to
+            // WaitForEnd.
+            splashed = true;
             gameObject.GetComponent<BoxCollider>().isTrigger = true;
             Destroy(temp, 1.5f);
             StartCoroutine(WaitForEnd());

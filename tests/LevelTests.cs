@@ -418,6 +418,7 @@ public class LevelTests : GameTest
         Engine.Step();
         Engine.Touch(vehicle, box);
         Assert.Equal((new Vector3(0, 1, 0), true), (GameObject.FindWithTag("Splash").transform.position, box.isTrigger));
+        Engine.Touch(vehicle, box);
         Engine.Run(1.4f);
         Assert.False(gm.pnGameOver.activeSelf);
         Engine.Run(0.2f);
