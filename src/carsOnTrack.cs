@@ -30,9 +30,12 @@ public class carsOnTrack : MonoBehaviour {
 	void Update () {
 
         timeLeft -= Time.deltaTime;
-        // Once the timer passes zero, this fires on every frame, normally long before the tween
-        // finishes.
+        // Once the timer passes zero, this fires once and turns the script off, normally long before
+        // the tween finishes.
         if (timeLeft <= 0f)
+        {
             FindObjectOfType<GameManager>().LevelComplete();
+            enabled = false;
+        }
 	}
 }
