@@ -42,7 +42,7 @@ public class LoaderTroley : MonoBehaviour {
                 // Each unload adds a third; FillBar shows 0.33333334 as "33.33%".
                 r = 0.33333334f;
                 FillBar(r);
-                troley.transform.DORotate(new Vector3(-30, 0, 0), 5f);
+                troley.transform.DOLocalRotate(new Vector3(-30, 0, 0), 5f);
                 // The camera pulls back to 35 while unloading and returns to 15 when it ends.
                 FindObjectOfType<FreeLookCam>().GetComponent<ProtectCameraFromWallClip>().closestDistance = 35f;
                 FindObjectOfType<FreeLookCam>().m_LookAngle = 0;
@@ -61,7 +61,7 @@ public class LoaderTroley : MonoBehaviour {
                         roadParticles.SetActive(false);
                         roadMaterial.SetActive(true);
                         troley.transform.DOLocalRotate(new Vector3(0, 0, 0), 5f);
-                        troleyGate.transform.DORotate(new Vector3(1, 0, 0), 5f);
+                        troleyGate.transform.DOLocalRotate(new Vector3(1, 0, 0), 5f);
                         vehicle.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                         vehicle.GetComponent<Rigidbody>().drag = 0.15f;
                         FindObjectOfType<FreeLookCam>().GetComponent<ProtectCameraFromWallClip>().closestDistance = 15f;
