@@ -6,6 +6,7 @@ public class Level8AI : MonoBehaviour { // Level 8
 	public GameObject excavatorControls;
 	public GameObject loaderTruck;
 	public Transform vehicle;
+	bool switching;
 	/// <summary>
 	/// Controls and loader stay hidden until a stone lands in this trigger.
 	/// </summary>
@@ -20,8 +21,10 @@ public class Level8AI : MonoBehaviour { // Level 8
 			Rigidbody rb = other.GetComponent<Rigidbody> ();
 			// Removing the Rigidbody leaves the stone where it landed.
 			Destroy (rb);
-			// Each stone starts its own coroutine, so several stones repeat the switch.
-			StartCoroutine (waitToSwitchControls());
+			// Only the first stone starts the switch; later ones just stay where they land.
+			if (!switching)
+				StartCoroutine (waitToSwitchControls());
+			switching = true;
 		}
 	}
 

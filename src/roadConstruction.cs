@@ -55,8 +55,7 @@ public class roadConstruction : MonoBehaviour
         {
             GetComponent<BoxCollider>().enabled = false;
             thisQuad.enabled = true;
-            thisQuad.material.DOFade(0, 0.1f);
-            thisQuad.material.DOFade(1, 5.0f);
+            thisQuad.material.DOFade(0, 0.1f).OnComplete(() => thisQuad.material.DOFade(1, 5.0f));
 
             StartCoroutine(waitForComplete());
         }
