@@ -31,6 +31,7 @@ public class BexcavatorCTRL : MonoBehaviour
     public void ExHand()
     {
         count += 1;
+        pick = release = false;
         if (count % 2 == 1)
             hand.transform.DOLocalRotate(new Vector3(430, 0, 0), 5f).OnComplete(() =>
             {

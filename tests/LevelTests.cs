@@ -352,6 +352,8 @@ public class LevelTests : GameTest
         Assert.Equal(70f, bucket.hand.transform.localEulerAngles.x, 2);
         Engine.Touch(body, load);
         Assert.True(bucket.matInHand.activeSelf);
+        bucket.ExHand();
+        Engine.Run(5);
         Engine.Touch(body, Body<BoxCollider>("unLoadPlace", true));
         Assert.False(bucket.matInHand.activeSelf);
     }
