@@ -83,7 +83,7 @@ public class StoneInRiver : MonoBehaviour {
 				return; // Once function
 
 			once = true; // Once functionality
-			GameObject particle = Instantiate (waterParticle, transform.parent.position, transform.parent.rotation) as GameObject; // water hit particle
+			GameObject particle = Instantiate (waterParticle, transform.parent.position, transform.parent.rotation); // water hit particle
 			Destroy (particle, 4f);
 			stoneMesh.enabled = true;
 			GetComponent<MeshCollider>().enabled = false;

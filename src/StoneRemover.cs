@@ -32,7 +32,7 @@ public class StoneRemover : MonoBehaviour
 			// The stone's collider is turned off so it stops interacting during the 0.3 seconds
 			// before it is destroyed.
 			other.GetComponent<MeshCollider> ().enabled = false;
-			GameObject temp = Instantiate (stoneRemovingParticle, other.transform.position, other.transform.rotation) as GameObject;
+			GameObject temp = Instantiate (stoneRemovingParticle, other.transform.position, other.transform.rotation);
 
 			Destroy (other.gameObject, 0.3f);
 			Destroy (temp, 0.8f);

@@ -15,7 +15,7 @@ public class ThrowObjects : MonoBehaviour {
 	}
 
 	public void ThrowStone() {
-		GameObject cloneStone =Instantiate (stone, player.position, Quaternion.identity) as GameObject;
+		GameObject cloneStone =Instantiate (stone, player.position, Quaternion.identity);
 		// Pushes the stone along the player's down axis with a force of 2000.
 		cloneStone.AddComponent<Rigidbody> ().AddForce (-(player.up * throwForce));
 		Rigidbody rb = cloneStone.GetComponent<Rigidbody> ();

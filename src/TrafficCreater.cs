@@ -16,7 +16,7 @@ public class TrafficCreater : MonoBehaviour
 	{
 		// The upper bound is exclusive, so every index in cars can be picked.
 		int random = UnityEngine.Random.RandomRange (0, cars.Count);	//Creating cars randomly
-		GameObject temp = Instantiate (cars [random], transform.position, transform.rotation, transform) as GameObject;
+		Instantiate (cars [random], transform.position, transform.rotation, transform);
 	}
 
 }

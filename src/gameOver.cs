@@ -22,7 +22,7 @@ public class gameOver : MonoBehaviour {
             // The first contact point places the splash.
             ContactPoint contact = other.contacts[0];
 
-            GameObject temp = Instantiate(waterParticles, contact.point, Quaternion.identity) as GameObject;
+            GameObject temp = Instantiate(waterParticles, contact.point, Quaternion.identity);
             // Making the box a trigger lets the vehicle pass through; later touches are left to
             // WaitForEnd.
             splashed = true;
