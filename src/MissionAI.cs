@@ -100,8 +100,7 @@ public class MissionAI : MonoBehaviour {
 			partRemains = GameObject.FindGameObjectsWithTag("CheckPoint").Length;
 			tempPartReamains = 0;
 			// Cast to float, otherwise integer division gives 0 for every value below the target.
-			float temp = (float)tempPartReamains / (float)partRemains;
-			FillBar (temp);
+			FillBar ((float)tempPartReamains / partRemains);
 			print ("Mission 10");
 			break;
 		}
@@ -135,7 +134,7 @@ public class MissionAI : MonoBehaviour {
 			tempPartReamains++;
 			// Mission4 finishes above 85% rather than at 100%, e.g. with 20 parts the 18th call
 			// (0.9) completes it and the 17th (0.85) does not.
-			if ((float)tempPartReamains / (float)partRemains > 0.85f) {
+			if ((float)tempPartReamains / partRemains > 0.85f) {
 				FindObjectOfType<GameManager> ().LevelComplete ();
 			}
 			break;
@@ -161,8 +160,7 @@ public class MissionAI : MonoBehaviour {
 			tempPartReamains++;
 			// Fraction of checkpoints reached, e.g. 3 of 12 gives 0.25 and the label shows
 			// "25.00%".
-			float temp = (float)tempPartReamains / (float)partRemains;
-			FillBar (temp);
+			FillBar ((float)tempPartReamains / partRemains);
 			if (tempPartReamains >= partRemains) {
 				FindObjectOfType<GameManager> ().LevelComplete ();
 			}
