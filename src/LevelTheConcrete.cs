@@ -5,14 +5,14 @@ public class LevelTheConcrete : MonoBehaviour { // Level 7
 	public Text workPercentValue;
 	public Image workPercentFillImg;
 	// Private Variable
-	private float p, total, remaining;
+	private float p, total, done;
 	private Vector3 zero = new Vector3 (0f,0f,0f);
 	public Material roadMaterial;
 
 	void Start () {
 		// Every object tagged Road counts toward completion; with none, the bar divides by zero.
 		total = GameObject.FindGameObjectsWithTag ("Road").Length;
-		remaining = 0;
+		done = 0;
 		FillBar (0.0f);
 	}
 
@@ -33,8 +33,8 @@ public class LevelTheConcrete : MonoBehaviour { // Level 7
 			// Untagging stops a road piece from being counted twice.
 			other.tag = "Untagged";
 			other.GetComponent<MeshRenderer> ().material = roadMaterial;
-			remaining++;
-			p = (remaining/total);
+			done++;
+			p = done / total;
 			FillBar(p);
 		}
 	}

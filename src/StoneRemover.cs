@@ -13,12 +13,12 @@ public class StoneRemover : MonoBehaviour
 	float p;		//Percent float value 
 
 	float total;	//Total stones on road
-	float remaining;	//Current cleared stone
+	float done;	//Current cleared stone
 
 	void Start ()
 	{
 		total = GameObject.FindGameObjectsWithTag ("Stone").Length;	//Stones count
-		remaining = 0;	
+		done = 0;	
 
 		FillBar (0);
 	}
@@ -37,10 +37,10 @@ public class StoneRemover : MonoBehaviour
 			Destroy (other.gameObject, 0.3f);
 			Destroy (temp, 0.8f);
 
-			remaining++;
+			done++;
 	
 			// This is the cleared fraction from 0 to 1. For example, 40 of 50 stones gives 0.8.
-			p = remaining / total;
+			p = done / total;
 
 			FillBar (p);
 		}
