@@ -51,7 +51,7 @@ public class BombBlast : MonoBehaviour {
 						GetComponent<MeshRenderer>().enabled= false;
 						particle.SetActive(true);
 						_audioSource.PlayOneShot(bombSound);
-						pile.transform.DOScale(new Vector3(0f, 0f, 0f), 1f);
+						pile.transform.DOScale(Vector3.zero, 1f);
 						vehicle.SetActive(false);
 						// The camera is moved to newTarget because the vehicle it followed was
 						// disabled on the line before.

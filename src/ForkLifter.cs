@@ -72,7 +72,7 @@ public class ForkLifter : MonoBehaviour {
                 FindObjectOfType<MissionAI>().ShowMissionBriefing("Place the bomb on mountain to destroy.");
             }
 			// On level 6, picking Cement completes the level.
-			if(Preferences.Instance.Level==6&&pickedObject.gameObject.tag=="Cement")
+			if(Preferences.Instance.Level==6&&pickedObject.tag=="Cement")
 				FindObjectOfType<GameManager>().LevelComplete();
             pickedObject.transform.SetParent(transform);
             // This offset is in the lifter's local space, so it depends on the lifter's scale.

@@ -6,7 +6,6 @@ public class LevelTheConcrete : MonoBehaviour { // Level 7
 	public Image workPercentFillImg;
 	// Private Variable
 	private float p, total, done;
-	private Vector3 zero = new Vector3 (0f,0f,0f);
 	public Material roadMaterial;
 
 	void Start () {
@@ -25,7 +24,7 @@ public class LevelTheConcrete : MonoBehaviour { // Level 7
 			other.transform.DOScaleY (0.8f, 1).OnComplete (() => {
 				other.transform.DOScaleY(10.0f, 1.0f);
 			}).OnComplete(()=>{
-				other.transform.DOScale(zero,0.0f);
+				other.transform.DOScale(Vector3.zero,0.0f);
 			});
 		}
 

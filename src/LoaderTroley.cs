@@ -60,7 +60,7 @@ public class LoaderTroley : MonoBehaviour {
                     {
                         roadParticles.SetActive(false);
                         roadMaterial.SetActive(true);
-                        troley.transform.DOLocalRotate(new Vector3(0, 0, 0), 5f);
+                        troley.transform.DOLocalRotate(Vector3.zero, 5f);
                         troleyGate.transform.DOLocalRotate(new Vector3(1, 0, 0), 5f);
                         vehicle.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                         vehicle.GetComponent<Rigidbody>().drag = 0.15f;
@@ -91,7 +91,7 @@ public class LoaderTroley : MonoBehaviour {
                     {
                         roadParticles.SetActive(false);
                         roadMaterial.SetActive(true);
-                        troley.transform.DOLocalRotate(new Vector3(0, 0, 0), 5f);
+                        troley.transform.DOLocalRotate(Vector3.zero, 5f);
                         troleyGate.transform.DOLocalRotate(new Vector3(1f, 0, 0), 5f);
                         vehicle.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                        vehicle.GetComponent<Rigidbody>().drag = 0.15f;
@@ -112,7 +112,7 @@ public class LoaderTroley : MonoBehaviour {
                 troleyGate.transform.DOLocalRotate(new Vector3(30f, 0, 0), 5f).OnComplete(() =>
                 {
                     roadParticles.SetActive(true);
-                    roadMaterial.transform.DOScale(new Vector3(0f,0f,0f), 8f).OnComplete(() =>
+                    roadMaterial.transform.DOScale(Vector3.zero, 8f).OnComplete(() =>
                     {
                         roadParticles.SetActive(false);
                     });
@@ -121,7 +121,7 @@ public class LoaderTroley : MonoBehaviour {
                     {
                         roadParticles.SetActive(false);
                         roadMaterial.SetActive(true);
-                        troley.transform.DOLocalRotate(new Vector3(0, 0, 0), 5f);
+                        troley.transform.DOLocalRotate(Vector3.zero, 5f);
                         troleyGate.transform.DOLocalRotate(new Vector3(1f, 0, 0), 5f);
                         vehicle.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                         vehicle.GetComponent<Rigidbody>().drag = 0.15f;

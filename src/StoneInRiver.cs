@@ -72,7 +72,7 @@ public class StoneInRiver : MonoBehaviour {
 		// over completeTime, so the new material appears to spread.
 		transform.GetChild (0).gameObject.SetActive (true);
 		transform.GetChild (0).GetComponent<MeshRenderer> ().material = temp;
-		transform.GetChild (0).localScale = new Vector3 (0.0f, 0.0f, 0.0f);
+		transform.GetChild (0).localScale = Vector3.zero;
 		transform.GetChild (0).DOScale (new Vector3 (0.0564484134f, 0.1171473f, 1f), completeTime);
 	}
 

@@ -10,7 +10,7 @@ public class spreadConcrete : MonoBehaviour {
     {
         // It shrinks to zero over 1.5 seconds, then hides both particle objects and destroys
         // itself.
-        transform.DOScale(new Vector3(0, 0, 0), 1.5f).OnComplete(() =>
+        transform.DOScale(Vector3.zero, 1.5f).OnComplete(() =>
         {
             p1.SetActive(false);
             p2.SetActive(false);
