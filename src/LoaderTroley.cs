@@ -144,7 +144,7 @@ public class LoaderTroley : MonoBehaviour {
             // Unloading only happens on levels 4 and 11.
             if (Preferences.Instance.Level == 4 || Preferences.Instance.Level == 11)
             {
-                // FreeLockAll plus drag 100 hold the vehicle still for the whole unload; both are
+                // FreezeAll plus drag 100 hold the vehicle still for the whole unload; both are
                 // only released in the final callback, about 8 s later (5 s gate tween plus 3 s
                 // pile tween).
                 vehicle.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
