@@ -111,7 +111,6 @@ public class ForkLifter : MonoBehaviour {
         }
 
     }
-	int liftermove;
 
 	void LifterMoveUpDown(int move)
 	{
@@ -152,13 +151,11 @@ public class ForkLifter : MonoBehaviour {
     {
 						if (ControlFreak2.CF2Input.GetKey(KeyCode.U))
 						{
-							liftermove = 1;
-							LifterMoveUpDown(liftermove);
+							LifterMoveUpDown(1);
 						}
 						if (ControlFreak2.CF2Input.GetKey(KeyCode.I))
 						{
-							liftermove = -1;
-							LifterMoveUpDown(liftermove);
+							LifterMoveUpDown(-1);
 						}
 						if (ControlFreak2.CF2Input.GetKey(KeyCode.P))
 						{
