@@ -44,7 +44,7 @@ public class ExcavatorControl : MonoBehaviour
         switch (StateBody)
         {
             case 1:
-                angle = body.transform.localEulerAngles.y;
+                angle = body.localEulerAngles.y;
                 // localEulerAngles come back as 0 to 360. Values above 180 are mapped to negative
                 // so limits compare as signed angles: 350 becomes -10, so a minBody of -30 still
                 // allows turning.
@@ -59,7 +59,7 @@ public class ExcavatorControl : MonoBehaviour
                 }
                 break;
             case -1:
-                angle = body.transform.localEulerAngles.y;
+                angle = body.localEulerAngles.y;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle > minBody)
                 {
@@ -71,7 +71,7 @@ public class ExcavatorControl : MonoBehaviour
         switch (StateLBow)
         {
             case 1:
-                angle = lBow.transform.localEulerAngles.x;
+                angle = lBow.localEulerAngles.x;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle < maxLBow)
                 {
@@ -79,7 +79,7 @@ public class ExcavatorControl : MonoBehaviour
                 }
                 break;
             case -1:
-                angle = lBow.transform.localEulerAngles.x;
+                angle = lBow.localEulerAngles.x;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle > minLBow)
                 {
@@ -91,7 +91,7 @@ public class ExcavatorControl : MonoBehaviour
         switch (StateArm)
         {
             case 1:
-                angle = arm.transform.localEulerAngles.x;
+                angle = arm.localEulerAngles.x;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle < maxArm)
                 {
@@ -99,7 +99,7 @@ public class ExcavatorControl : MonoBehaviour
                 }
                 break;
             case -1:
-                angle = arm.transform.localEulerAngles.x;
+                angle = arm.localEulerAngles.x;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle > minArm)
                 {
@@ -111,7 +111,7 @@ public class ExcavatorControl : MonoBehaviour
         switch (StateHand)
         {
             case 1:
-                angle = hand.transform.localEulerAngles.x;
+                angle = hand.localEulerAngles.x;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle < maxHand)
                 {
@@ -121,7 +121,7 @@ public class ExcavatorControl : MonoBehaviour
                 }
                 break;
             case -1:
-                angle = hand.transform.localEulerAngles.x;
+                angle = hand.localEulerAngles.x;
                 angle = (angle > 180) ? angle - 360 : angle;
                 if (angle > minHand)
                 {
